@@ -1,0 +1,7 @@
+namespace SalivaryDataSelector
+{
+    public class DataSelectorCommandDefine
+    {
+        public const string Command_OpenDicomFile = "OpenDicomFile";
+    }
+}
