@@ -1,4 +1,3 @@
-using System.Windows;
 using NovelGeneralCreatorNS;
 using SalivaryDataSelector;
 
@@ -8,8 +7,7 @@ namespace NovelGeneralFactoryNS
     {
         public INovelGeneralCreator CreateGFCreator()
         {
-            NovelGFCreator creator = new NovelGFCreator();
-            return creator;
+            return new NovelGFCreator();
         }
     }
 }

@@ -22,10 +22,7 @@ namespace SalivaryDataSelector
             switch (strClassName)
             {
                 case "SalivaryDataSelectorActivity":
-                    {
-                        NovelGeneralActivity.NovelGeneralActivity activity = new SalivaryDataSelectorActivity();
-                        createdObject = activity;
-                    }
+                    createdObject = new SalivaryDataSelectorActivity();
                     break;
             }
 

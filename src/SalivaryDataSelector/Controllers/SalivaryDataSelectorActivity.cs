@@ -4,7 +4,6 @@ using NovelImageObjectNS;
 using NovelProtocolInterface;
 using NovelUILib;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace SalivaryDataSelector
 {
@@ -62,7 +61,7 @@ namespace SalivaryDataSelector
                                 if (dataSrc.isDataSrcValid())
                                 {
                                     INovelActivityDataSource dataSource = new NovelActivityDataSource("Image", new NovelDataSourceType());
-                                    dataSource.DataBody = (object)m_salivaryInstance;
+                                    dataSource.DataBody = m_salivaryInstance;
                                     Outputers[0].DataFlow(dataSource);
                                     break;
                                 }
@@ -81,7 +80,7 @@ namespace SalivaryDataSelector
                     break;
             }
 
-            return base.DataProcessingStep(); ;
+            return base.DataProcessingStep();
         }
         private bool openDicomFile(string strFile)
         {
@@ -92,14 +91,14 @@ namespace SalivaryDataSelector
 
             if (openInstanceList.Count > 0)
             {
-                NovelInstance il = openInstanceList[0] as NovelInstance;
-                m_salivaryInstance = il;
+                NovelInstance instance = openInstanceList[0];
+                m_salivaryInstance = instance;
 
                 //使用short
-                short[] imageIValues = il.GetPixelData<short>();
+                short[] imageIValues = instance.GetPixelData<short>();
 
                 //使用ushort
-                ushort[] imageUValues = il.GetPixelData<ushort>();
+                ushort[] imageUValues = instance.GetPixelData<ushort>();
 
                 bRet = true;
             }

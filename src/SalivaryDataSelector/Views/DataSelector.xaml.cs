@@ -79,11 +79,8 @@ namespace SalivaryDataSelector
         }
         public bool isDataSrcValid()
         {
-            SalivaryDataSelectorActivity activity;
-            if (Activity is SalivaryDataSelectorActivity)
+            if (Activity is SalivaryDataSelectorActivity activity)
             {
-                activity = Activity as SalivaryDataSelectorActivity;
-
                 if (activity.SalivaryInstance != null)
                 {
                     return true;
