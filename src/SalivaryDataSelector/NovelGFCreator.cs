@@ -1,4 +1,3 @@
-using NovelGeneralActivity;
 using NovelGeneralCreatorNS;
 
 namespace SalivaryDataSelector
